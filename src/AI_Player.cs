@@ -19,7 +19,7 @@ public class AI_Player : MonoBehaviour {
 	public GameObject coinEffect;
 	public AudioSource coinSound;
 
-	ObjectPool powerUpBarrelsPool;
+	public ObjectPool powerUpBarrelsPool;
 	public GameObject powerUpBarrelEffect;
 	public AudioSource powerUpBarrelSound;
 
@@ -85,12 +85,13 @@ public class AI_Player : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs once: one correction, then the wait, then the coroutine ends.
+	/// Runs every 0.2 s: one correction, then the wait.
 	/// </summary>
 	IEnumerator horizontalCorrection(){
-		correctiveHorizontal();
-		yield return new WaitForSeconds(0.2f);
-
+		while(true){
+			correctiveHorizontal();
+			yield return new WaitForSeconds(0.2f);
+		}
 	}
 
 	IEnumerator detectPlayerRoutine(){

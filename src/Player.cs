@@ -205,13 +205,19 @@ public class Player : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Unlike collectBisapPowerUp, the bar colour is set from the amount before the increment, and
-	/// the amount argument is not used.
+	/// As collectBisapPowerUp, the amount is added first and the bar colour set from the result.
 	/// </summary>
 	public void AddBisap(int amount)
 	{
 		powerUpSlotManager.powerUpBisapSound.Play();
 		powerUpSlotManager.powerUpBisapEffect.Play();
+
+		if(currentBoostAmount < 100f)
+		{
+			currentBoostAmount += amount;
+			uiManager.powerUpSlider.value = currentBoostAmount;
+			uiManager.powerUpSliderCanvas.alpha = 1f;
+		}
 
 		if (currentBoostAmount > playerData.boostThreshold)
 		{
@@ -222,14 +228,6 @@ public class Player : MonoBehaviour {
 		{
 			playerEffectsAndSounds.allowBarFade = true;
 			playerData.boostBarImage.color = playerData.normalBoostColor;
-		}
-
-
-		if(currentBoostAmount < 100f)
-		{
-			currentBoostAmount += playerData.barrelBoostIncriment;
-			uiManager.powerUpSlider.value = currentBoostAmount;
-			uiManager.powerUpSliderCanvas.alpha = 1f;
 		}
 	}
 

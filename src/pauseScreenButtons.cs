@@ -25,6 +25,7 @@ public class pauseScreenButtons : MonoBehaviour {
         // The game is unpaused before the scene loads, so the home scene does not begin in a
         // paused state.
         GameControls.gameControls.unPauseGame();
+        PlayerPrefs.SetInt("retry", 0);
         Application.LoadLevel(1);
     }
 

@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+public class RuleTests
+{
+    [Theory]
+    [InlineData(90f, false)]
+    [InlineData(90.5f, true)]
+    public void DoubleTapBoostsOnlyAboveTheThreshold(float amount, bool boosts)
+    {
+        Play.Game("click play", "wait 0.5");
+        Player.player.currentBoostAmount = amount;
+        Play.Do("touch Began 540 960 2");
+        Assert.Equal(boosts, Player.player.isBoosting);
+    }
+
+    [Fact]
+    public void ABoxAttackIntoTheLastFreeSlotBecomesTheCurrentPowerUp()
+    {
+        Play.Game("click play", "wait 0.5");
+        PowerUpSlotManager slots = Player.player.powerUpSlotManager;
+        slots.addPowerUp(0);
+        Assert.Null(slots.currentPowerUp);
+        slots.addPowerUp(0);
+        Assert.Equal("drop box", slots.currentPowerUp.name);
+        Assert.Equal(2, Object.FindObjectsOfType<powerupButtons>().Length);
+    }
+}
