@@ -12,7 +12,7 @@ public static class Scenes
     {
         SceneManager.AddScene("splash", Splash);
         SceneManager.AddScene("game", () => Game(false));
-        SceneManager.AddScene("characters", () => { });
+        SceneManager.AddScene("characters", Characters);
         SceneManager.AddScene("vr_mode", () => { });
         SceneManager.AddScene("loader", () => Make("loader").AddComponent<loadGame>());
     }
@@ -417,5 +417,95 @@ public static class Scenes
         rival.powerUpBarrelEffect = Make("rival barrel effect", rivalObject);
         rival.powerUpBarrelSound = rivalObject.AddComponent<AudioSource>();
         rival.powerUpBarrelsPool = barrelPool;
+    }
+
+    // ---- scene 2: the character and wheel shop ----
+
+    static GameObject MenuPrefab(string name)
+    {
+        GameObject prefab = Engine.Prefab(name);
+        prefab.AddComponent<Animator>();
+        return prefab;
+    }
+
+    static Button Marker(string name, GameObject canvas)
+    {
+        Button marker = Label(name, "selected", canvas).gameObject.AddComponent<Button>();
+        marker.interactable = false;
+        return marker;
+    }
+
+    static void Characters()
+    {
+        Make<GameData>("game data");
+        GameObject shop = Make("shop");
+        Character_select_menu menu = shop.AddComponent<Character_select_menu>();
+        menu.characterCamera = Make<Camera>("character camera");
+        menu.wheelCamera = Make<Camera>("wheel camera");
+        menu.characterCanvas = Make<Canvas>("character canvas");
+        menu.wheelCanvas = Make<Canvas>("wheel canvas");
+        GameObject characters = menu.characterCanvas.gameObject, wheels = menu.wheelCanvas.gameObject;
+        menu.currentCashText = Label("cash", "", shop);
+
+        menu.characterName = Label("character name", "", characters);
+        menu.characterDescription = Label("character bio", "", characters);
+        menu.selectCharacterButton = Button("select character", menu, "attemptSelectCharacter", characters);
+        menu.selectCharacterText = menu.selectCharacterButton.gameObject.AddComponent<Text>();
+        menu.selectCharacterText.text = "select";
+        menu.purchaseCharacterButton = Button("buy character", menu, "attemptPurchaseCharacter", characters);
+        menu.purchaseCharacterText = menu.purchaseCharacterButton.gameObject.AddComponent<Text>();
+        menu.selectedCharacterButton = Marker("selected character", characters);
+        Button("previous character", menu, "choosePreviousCharacter", characters);
+        Button("next character", menu, "chooseNextCharacter", characters);
+        Button("wheels", menu, "showWheelsSelectMenu", characters);
+        Button("home", menu, "goToHome", characters);
+
+        menu.wheelName = Label("wheel name", "", wheels);
+        menu.wheelDescription = Label("wheel stats", "", wheels);
+        Button selectWheel = Button("select wheel", menu, "attemptSelectWheel", wheels);
+        menu.selectWheelButton = selectWheel.gameObject;
+        menu.selectWheelText = menu.selectWheelButton.AddComponent<Text>();
+        menu.selectWheelText.text = "select";
+        menu.purchaseWheelButton = Button("buy wheel", menu, "attemptPurchaseWheel", wheels);
+        menu.purchaseWheelText = menu.purchaseWheelButton.gameObject.AddComponent<Text>();
+        menu.selectedWheelButton = Marker("selected wheel", wheels);
+        Button("previous wheel", menu, "choosePreviousWheel", wheels);
+        Button("next wheel", menu, "chooseNextWheel", wheels);
+        Button("characters", menu, "showCharacterSelectMenu", wheels);
+        Button("home", menu, "goToHome", wheels);
+
+        GameObject effects = Make("shop effects", shop);
+        menu.unlockPLayerEffect = effects.AddComponent<ParticleSystem>();
+        menu.unlockPlayerSounds = effects.AddComponent<AudioSource>();
+        menu.selectSound = effects.AddComponent<AudioSource>();
+        menu.unlockWheelEffect = effects.AddComponent<ParticleSystem>();
+        menu.unlockWheelSounds = effects.AddComponent<AudioSource>();
+
+        // The first of each is unlocked from the start, the second costs what a short race pays,
+        // the third more.
+        string[] names = { "Bobo", "Nadia", "Mascot" };
+        string[] bios = { "Bobo drives the chorkor roads every day.", "Nadia never brakes.", "The mascot: the crowd's own racer." };
+        string[] wheelNames = { "chorkor 1", "Bisap Guzzler (black)", "Bisap Guzzler (red)" };
+        string[] stats = { "grip 2, speed 2", "grip 3, speed 3", "grip 4, speed 4" };
+        int[] costs = { 0, 10, 5000 };
+        menu.addCharacters = new AddCharacters();
+        menu.addWheels = new AddWheels();
+        for (int i = 0; i < 3; i++)
+        {
+            menu.addCharacters.character_name.Add(names[i]);
+            menu.addCharacters.characterBio.Add(bios[i]);
+            menu.addCharacters.unlocked.Add(i == 0);
+            menu.addCharacters.cost.Add(costs[i]);
+            menu.addCharacters.characterMenuPrefab.Add(MenuPrefab(names[i]));
+            menu.addCharacters.characterLockedMenuPrefab.Add(MenuPrefab(names[i] + " (locked)"));
+            menu.addCharacters.entranceSounds.Add(Asset<AudioClip>(names[i] + " entrance"));
+            menu.addWheels.wheelName.Add(wheelNames[i]);
+            menu.addWheels.wheelStats.Add(stats[i]);
+            menu.addWheels.unlocked.Add(i == 0);
+            menu.addWheels.cost.Add(costs[i]);
+            menu.addWheels.wheelMenuPrefab.Add(MenuPrefab(wheelNames[i]));
+            menu.addWheels.wheelLockedMenuPrefab.Add(MenuPrefab(wheelNames[i] + " (locked)"));
+            menu.addWheels.entranceSounds.Add(Asset<AudioClip>(wheelNames[i] + " entrance"));
+        }
     }
 }

@@ -123,6 +123,8 @@ public class Character_select_menu : MonoBehaviour {
             wheelStore.Add(newWheel);
         }
 
+        selectedCharacter = PlayerPrefs.GetString("character");
+        selectedWheel = PlayerPrefs.GetString("wheel");
         startUpMenu();
 
         // A missing "coins" key reads as 0.
@@ -228,7 +230,7 @@ public class Character_select_menu : MonoBehaviour {
             {
                 // fpm holds where the touch began and lpm its latest position. A gesture counts as
                 // horizontal only when its x travel exceeds its y travel.
-                if ((Mathf.Abs(fpm.x - lpm.x) > Mathf.Abs(fpm.y - lpm.y)) && (Mathf.Abs(fpm.y - lpm.y) > swipeThreshold))
+                if ((Mathf.Abs(fpm.x - lpm.x) > Mathf.Abs(fpm.y - lpm.y)) && (Mathf.Abs(fpm.x - lpm.x) > swipeThreshold))
                 {
                     // A positive start-minus-end x means the finger moved left, e.g. start 400,
                     // end 150 gives 250; only this direction advances the carousel.
@@ -377,7 +379,7 @@ public class Character_select_menu : MonoBehaviour {
             }
             if (lastMenuCharacter != null)
             {
-                currentCharacter = characterStore[iterant];
+                currentCharacter = characterStore[(iterant + characterStore.Count - 2) % characterStore.Count];
                 currentMenuCharacter = lastMenuCharacter;
                 currentMenuCharacter.transform.parent = transform;
                 Animator anim = currentMenuCharacter.GetComponent<Animator>();
@@ -417,7 +419,7 @@ public class Character_select_menu : MonoBehaviour {
             }
             Debug.Log(" " + iterant);
 
-            previousCharacter = characterStore[iterant];
+            previousCharacter = characterStore[(iterant + characterStore.Count - 2) % characterStore.Count];
             if (previousCharacter.unlocked == true)
             {
                 lastMenuCharacter = (GameObject)Instantiate(previousCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
@@ -536,7 +538,7 @@ public class Character_select_menu : MonoBehaviour {
             }
             if (lastMenuWheel != null)
             {
-                currentWheel = wheelStore[wheel_iterant];
+                currentWheel = wheelStore[(wheel_iterant + wheelStore.Count - 2) % wheelStore.Count];
                 currentMenuWheel = lastMenuWheel;
 
                 currentMenuWheel.transform.parent = transform;
@@ -575,7 +577,7 @@ public class Character_select_menu : MonoBehaviour {
             }
             Debug.Log(" " + wheel_iterant);
 
-            previousWheel = wheelStore[wheel_iterant];
+            previousWheel = wheelStore[(wheel_iterant + wheelStore.Count - 2) % wheelStore.Count];
 
             if (previousWheel.unlocked == true)
             {
@@ -628,6 +630,7 @@ public class Character_select_menu : MonoBehaviour {
             // The deduction happens after the unlock, so the label shows the new balance.
             currentCash -= currentWheel.cost;
             currentCashText.text = "" + currentCash;
+            PlayerPrefs.SetInt("coins", currentCash);
             attemptSelectWheel();
             SaveChanges();
 
@@ -641,6 +644,7 @@ public class Character_select_menu : MonoBehaviour {
         {
             // The wheel choice is stored by name under the "wheel" key.
             PlayerPrefs.SetString("wheel", currentWheel.wheelName);
+            selectedWheel = currentWheel.wheelName;
             selectedWheelButton.gameObject.SetActive(true);
         }
     }
@@ -660,6 +664,7 @@ public class Character_select_menu : MonoBehaviour {
             unlockPlayerSounds.Play();
             currentCash -= currentCharacter.cost;
             currentCashText.text = "" + currentCash;
+            PlayerPrefs.SetInt("coins", currentCash);
             attemptSelectCharacter();
             SaveChanges();
         }
@@ -669,6 +674,7 @@ public class Character_select_menu : MonoBehaviour {
     {
         // The character choice is stored by name under the "character" key.
         PlayerPrefs.SetString("character", currentCharacter.character_name);
+        selectedCharacter = currentCharacter.character_name;
         selectedCharacterButton.gameObject.SetActive(true);
     }
 
@@ -720,8 +726,8 @@ public class Character_select_menu : MonoBehaviour {
     {
         for (int i = 0; i < characterStore.Count; i++)
         {
-            // PlayerPrefs.GetInt returns 0 for a missing key, so any item without a saved entry is
-            // set locked, whatever unlocked flag addCharacters gave it.
+            // Only a saved 0 locks an item, so one without a saved entry keeps the unlocked flag
+            // addCharacters gave it.
             if (characterStore != null && PlayerPrefs.GetInt(characterStore[i].character_name + "unlocked") == 1)
             {
 
@@ -729,7 +735,7 @@ public class Character_select_menu : MonoBehaviour {
             }
            
             
-            else if(characterStore != null && PlayerPrefs.GetInt(characterStore[i].character_name + "unlocked") != 1)
+            else if(characterStore != null && PlayerPrefs.GetInt(characterStore[i].character_name + "unlocked", 1) == 0)
             {
 
                 characterStore[i].unlocked = false;
@@ -745,7 +751,7 @@ public class Character_select_menu : MonoBehaviour {
             }
 
 
-            else if (wheelStore != null && PlayerPrefs.GetInt(wheelStore[i].wheelName + "unlocked") != 1)
+            else if (wheelStore != null && PlayerPrefs.GetInt(wheelStore[i].wheelName + "unlocked", 1) == 0)
             {
 
                 wheelStore[i].unlocked = false;
