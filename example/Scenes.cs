@@ -13,7 +13,7 @@ public static class Scenes
         SceneManager.AddScene("splash", Splash);
         SceneManager.AddScene("game", () => Game(false));
         SceneManager.AddScene("characters", Characters);
-        SceneManager.AddScene("vr_mode", () => { });
+        SceneManager.AddScene("vr_mode", () => Game(true));
         SceneManager.AddScene("loader", () => Make("loader").AddComponent<loadGame>());
     }
 
@@ -161,12 +161,13 @@ public static class Scenes
         boostBar.gameObject.AddComponent<fadeOutCanvas>();
         Image boostFill = Make<Image>("boost fill", boostBar.gameObject);
         GameObject[] slots = { Make("power-up slot 1", inGameUI), Make("power-up slot 2", inGameUI, false) };
-        Button home = Button("home", null, "openHomeScreen", inGameUI);
         GameObject announce = Make("announce", hud);
         announce.AddComponent<Animator>();
         announce.AddComponent<AnnounceText>().announceUIText = announce.AddComponent<Text>();
 
         GameObject gameOver = Make("game over", hud, false);
+        gameOver.AddComponent<CanvasGroup>().alpha = 0;
+        gameOver.AddComponent<fadeInCanvas>();
         GameOverUI gameOverUI = gameOver.AddComponent<GameOverUI>();
         Text finalScore = Label("final score", "", gameOver);
         Text finalHighScore = Label("final high score", "", gameOver);
@@ -174,6 +175,9 @@ public static class Scenes
         Button("retry", gameOverUI, "reloadGame", gameOver);
         Button("back home", gameOverUI, "goHome", gameOver);
         Button("characters", gameOverUI, "characters", gameOver);
+        shareSocial share = gameOver.AddComponent<shareSocial>();
+        Button("share", share, "shareText", gameOver);
+        Button("rate", share, "rateInGooglePlay", gameOver);
 
         GameObject pause = Make("pause", hud, false);
         pauseScreenButtons pauseButtons = pause.AddComponent<pauseScreenButtons>();
@@ -193,6 +197,20 @@ public static class Scenes
         ui.powerUpSlider = boostBar;
         ui.coinText = coins;
         ui.vRUi = new VRUI();
+        if (vr)
+        {
+            VRUI eyes = ui.vRUi;
+            eyes.leftGameOverPanel = Make("left game over", hud, false);
+            eyes.rightGameOverPanel = Make("right game over", hud, false);
+            eyes.leftGameOverScore = Label("left score", "", eyes.leftGameOverPanel);
+            eyes.rightGameOverScore = Label("right score", "", eyes.rightGameOverPanel);
+            eyes.leftGameOverHighscore = Label("left high score", "", eyes.leftGameOverPanel);
+            eyes.rightGameOverHighscore = Label("right high score", "", eyes.rightGameOverPanel);
+            eyes.leftGameOverCoins = Label("left coins", "", eyes.leftGameOverPanel);
+            eyes.rightGameOverCoins = Label("right coins", "", eyes.rightGameOverPanel);
+            eyes.leftCountdownText = Label("left retry", "", eyes.leftGameOverPanel);
+            eyes.rightCountdownText = Label("right retry", "", eyes.rightGameOverPanel);
+        }
 
         // The kart, its tyres and characters.
         GameObject kart = Make("kart");
@@ -273,33 +291,8 @@ public static class Scenes
         controls.pauseScreenPanel = pause;
         controls.pauseSound = controls.gameObject.AddComponent<AudioSource>();
 
-        // The home screen.
-        MainMenuButtons menu = Make<MainMenuButtons>("menu");
-        home.onClickTarget = menu;
-        GameObject startMenu = Make("start menu", hud);
-        menu.startMenu = startMenu;
-        menu.startMenuAnimator = startMenu.AddComponent<Animator>();
-        menu.startMenuCameraAnimator = startCameraAnimator;
-        menu.startGameCamera = startCamera;
-        menu.mainCamera = mainCamera;
-        menu.cameraScript = follow;
-        menu.InGameUI = inGameUI;
-        menu.characterMenu = Make("character menu", hud, false);
-        menu.wheelMenu = Make("wheel menu", hud, false);
-        menu.highscoreText = Label("highscore", "", startMenu);
-        menu.unlockVR = Label("unlock VR", "score over 25000 to unlock VR", startMenu);
-        Button("play", menu, "startGameAnimation", startMenu);
-        Button("shop", menu, "openCharacterShopScreen", startMenu);
-        menu.VRmode = Button("VR", menu, "startVRMode", startMenu);
-        Button("leaderboards", menu, "leaderBoards", startMenu);
-        GameObject controlsPanel = Make("controls", startMenu, false);
-        startMenu.AddComponent<StartMenuOptions>().chooseControlsPanel = controlsPanel;
-        controlsOption option = controlsPanel.AddComponent<controlsOption>();
-        option.chooseControlsPanel = controlsPanel;
-        option.backgroundMusic = Make<AudioSource>("music");
-        Button("tilt", option, "TiltControls", controlsPanel);
-        Button("touch", option, "TouchControls", controlsPanel);
-
+        if (vr) VRController(hud);
+        else Home(hud, inGameUI, startCamera, startCameraAnimator, mainCamera, follow);
         // The road: pools, spawner, remover and the wall behind the kart.
         roadObjectPool roadPool = Make<roadObjectPool>("road pool");
         ObjectPool stallPool = Make<ObjectPool>("stall pool");
@@ -417,6 +410,72 @@ public static class Scenes
         rival.powerUpBarrelEffect = Make("rival barrel effect", rivalObject);
         rival.powerUpBarrelSound = rivalObject.AddComponent<AudioSource>();
         rival.powerUpBarrelsPool = barrelPool;
+        Make<VehicleObjectPool>("vehicle pool");
+        Scenery(kart, first[0]);
+    }
+
+    /// <summary>The home screen: its menu, high score and controls.</summary>
+    static void Home(GameObject hud, GameObject inGameUI, GameObject startCamera, Animator startCameraAnimator, GameObject mainCamera, CameraFollowPlayer follow)
+    {
+        MainMenuButtons menu = Make<MainMenuButtons>("menu");
+        Button("home", menu, "openHomeScreen", inGameUI);
+        GameObject startMenu = Make("start menu", hud);
+        menu.startMenu = startMenu;
+        menu.startMenuAnimator = startMenu.AddComponent<Animator>();
+        menu.startMenuCameraAnimator = startCameraAnimator;
+        menu.startGameCamera = startCamera;
+        menu.mainCamera = mainCamera;
+        menu.cameraScript = follow;
+        menu.InGameUI = inGameUI;
+        menu.characterMenu = Make("character menu", hud, false);
+        menu.wheelMenu = Make("wheel menu", hud, false);
+        menu.highscoreText = Label("highscore", "", startMenu);
+        menu.unlockVR = Label("unlock VR", "score over 25000 to unlock VR", startMenu);
+        Button("play", menu, "startGameAnimation", startMenu);
+        Button("shop", menu, "openCharacterShopScreen", startMenu);
+        menu.VRmode = Button("VR", menu, "startVRMode", startMenu);
+        Button("leaderboards", menu, "leaderBoards", startMenu);
+        GameObject controlsPanel = Make("controls", startMenu, false);
+        startMenu.AddComponent<StartMenuOptions>().chooseControlsPanel = controlsPanel;
+        controlsOption option = controlsPanel.AddComponent<controlsOption>();
+        option.chooseControlsPanel = controlsPanel;
+        option.backgroundMusic = Make<AudioSource>("music");
+        Button("tilt", option, "TiltControls", controlsPanel);
+        Button("touch", option, "TouchControls", controlsPanel);
+    }
+
+    /// <summary>The VR race's countdown and start cameras.</summary>
+    static void VRController(GameObject hud)
+    {
+        VR_Controller controller = Make<VR_Controller>("VR controller");
+        controller.VRpanel = Make("VR panel", hud);
+        controller.leftTimeOutCounter = Label("left countdown", "", controller.VRpanel);
+        controller.rightTimeOutCounter = Label("right countdown", "", controller.VRpanel);
+        controller.leftStartCamera = Make("left start camera");
+        controller.leftStartCamera.AddComponent<Camera>();
+        controller.leftStartCameraAnimator = controller.leftStartCamera.AddComponent<Animator>();
+        controller.rightStartCamera = Make("right start camera");
+        controller.rightStartCamera.AddComponent<Camera>();
+        controller.rightStartCameraAnimator = controller.rightStartCamera.AddComponent<Animator>();
+    }
+
+    /// <summary>The scenery beside the first tile.</summary>
+    static void Scenery(GameObject kart, GameObject tile)
+    {
+        Make("windmill", tile).AddComponent<RotateBehaviour>().RotationAmount = new Vector3(0, 0, 45);
+        Make("fan", tile).AddComponent<spinObject>();
+        GameObject billboard = Make("billboard", tile);
+        billboard.transform.localPosition = new Vector3(-2, 1, 5);
+        billboard.AddComponent<LookAtBehaviour>().Target = kart.transform;
+        GameObject sign = Make("sign", tile);
+        sign.transform.localPosition = new Vector3(2, 1, 5);
+        sign.AddComponent<LookAtCameraBehaviour>();
+        MoveTexture surface = Make<MoveTexture>("road surface", tile);
+        surface.material = Asset<Material>("road");
+        surface.movingDirection = MoveTexture.MoveDirection.v;
+        GameObject lines = Make("road lines", tile);
+        lines.AddComponent<Renderer>().materials = new[] { Asset<Material>("road lines") };
+        lines.AddComponent<ScrollBehaviour>();
     }
 
     // ---- scene 2: the character and wheel shop ----
