@@ -12,7 +12,7 @@ namespace UnityEngine
     {
         public static bool quit;
         public static int exceptions;
-        public static int frameCount;
+        internal static int frameCount;
 
         internal static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         internal static bool building;
