@@ -91,8 +91,6 @@ public static class Scenes
 
     // ---- scene 1: the home screen and the race ----
 
-    static T Sound<T>(GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
-
     static Button PrefabButton(string name, string method)
     {
         GameObject icon = Engine.Prefab(name);
@@ -237,15 +235,15 @@ public static class Scenes
         player.playerEffectsAndSounds = new PlayerEffectsAndSounds
         {
             boomCloud = effects.AddComponent<ParticleSystem>(),
-            trainSound = Sound<AudioSource>(effects),
-            boomCloudSound = Sound<AudioSource>(effects),
-            walkingSoundSource = Sound<AudioSource>(effects),
+            trainSound = effects.AddComponent<AudioSource>(),
+            boomCloudSound = effects.AddComponent<AudioSource>(),
+            walkingSoundSource = effects.AddComponent<AudioSource>(),
             coinCollectEffect = effects.AddComponent<ParticleSystem>(),
-            coinSound = Sound<AudioSource>(effects),
+            coinSound = effects.AddComponent<AudioSource>(),
             powerupEffect = effects.AddComponent<ParticleSystem>(),
-            powerUpSound = Sound<AudioSource>(effects),
+            powerUpSound = effects.AddComponent<AudioSource>(),
             boostEffect = effects.AddComponent<ParticleSystem>(),
-            boostSound = Sound<AudioSource>(effects)
+            boostSound = effects.AddComponent<AudioSource>()
         };
         GameObject boxDrop = Engine.Prefab("box drop");
         boxDrop.AddComponent<Rigidbody>();
@@ -261,7 +259,7 @@ public static class Scenes
         player.powerUpSlotManager = new PowerUpSlotManager
         {
             powerUpBisapEffect = effects.AddComponent<ParticleSystem>(),
-            powerUpBisapSound = Sound<AudioSource>(effects),
+            powerUpBisapSound = effects.AddComponent<AudioSource>(),
             inGameUI = inGameUI.transform,
             powerUpSlot = slots,
             powerUpIcons = new System.Collections.Generic.List<GameObject> { PrefabButton("drop box", "dropBox").gameObject, PrefabButton("bisap boost", "bisapBoost").gameObject },
