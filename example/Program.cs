@@ -66,7 +66,7 @@ public static class Program
 
     static void Click(string name)
     {
-        Button button = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == name && b.enabled && b.interactable);
+        Button button = Clickable().FirstOrDefault(b => b.name == name);
         if (button == null)
         {
             Console.WriteLine("no button " + name);
@@ -91,7 +91,12 @@ public static class Program
             if (b is Text text) Console.WriteLine(text.name + ": " + text.text.Replace("\n", " "));
             else if (b is Image image && image.sprite != null) Console.WriteLine(image.name + ": image " + image.sprite.name);
         }
-        var buttons = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.enabled && b.interactable).Select(b => b.name);
-        Console.WriteLine("buttons: " + string.Join(", ", buttons));
+        Console.WriteLine("buttons: " + string.Join(", ", Clickable().Select(b => b.name)));
+    }
+
+    /// <summary>The active, enabled and interactable buttons, in creation order.</summary>
+    static Button[] Clickable()
+    {
+        return UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.enabled && b.interactable).ToArray();
     }
 }

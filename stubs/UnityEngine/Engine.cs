@@ -411,8 +411,7 @@ namespace UnityEngine
                 if (entry.Key is Component from && !(from is Transform)) CopyFields(from, entry.Value, map);
             copy.transform.localPos = position;
             copy.transform.localRot = rotation;
-            if (building) made.AddRange(created);
-            else Wake(created);
+            foreach (Component c in created) Wake(c);
             return copy;
         }
 
