@@ -485,9 +485,10 @@ public static class Scenes
         return prefab;
     }
 
-    static Button Marker(string name, GameObject canvas)
+    /// <summary>The selected marker, a child of the select button, so that it hides with it.</summary>
+    static Button Marker(string name, GameObject selectButton)
     {
-        Button marker = Label(name, "selected", canvas).gameObject.AddComponent<Button>();
+        Button marker = Label(name, "selected", selectButton).gameObject.AddComponent<Button>();
         marker.interactable = false;
         return marker;
     }
@@ -511,7 +512,7 @@ public static class Scenes
         menu.selectCharacterText.text = "select";
         menu.purchaseCharacterButton = Button("buy character", menu, "attemptPurchaseCharacter", characters);
         menu.purchaseCharacterText = menu.purchaseCharacterButton.gameObject.AddComponent<Text>();
-        menu.selectedCharacterButton = Marker("selected character", characters);
+        menu.selectedCharacterButton = Marker("selected character", menu.selectCharacterButton.gameObject);
         Button("previous character", menu, "choosePreviousCharacter", characters);
         Button("next character", menu, "chooseNextCharacter", characters);
         Button("wheels", menu, "showWheelsSelectMenu", characters);
@@ -525,7 +526,7 @@ public static class Scenes
         menu.selectWheelText.text = "select";
         menu.purchaseWheelButton = Button("buy wheel", menu, "attemptPurchaseWheel", wheels);
         menu.purchaseWheelText = menu.purchaseWheelButton.gameObject.AddComponent<Text>();
-        menu.selectedWheelButton = Marker("selected wheel", wheels);
+        menu.selectedWheelButton = Marker("selected wheel", menu.selectWheelButton);
         Button("previous wheel", menu, "choosePreviousWheel", wheels);
         Button("next wheel", menu, "chooseNextWheel", wheels);
         Button("characters", menu, "showCharacterSelectMenu", wheels);

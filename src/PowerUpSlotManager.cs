@@ -62,14 +62,13 @@ public class PowerUpSlotManager{
 			removePowerUp(currentPowerUp);
 		}
 
-		// This branch leaves currentPowerUp unset, so a later addPowerUp will not remove the
-		// button it spawned.
 		if(currentPowerUpSlotNumber<availableSlots-1){
 
 
          		
          	GameObject powerUpButton = (GameObject)Object.Instantiate(powerUpIcons[powerupIndex]);
          	powerUpButton.transform.parent = inGameUI.transform;
+         	currentPowerUp = powerUpButton;
 
 		
 		    //Spawn object in coordinate of powerup slots, prepare for next slot.

@@ -57,6 +57,7 @@ public class RaceTests
         Play.Do("click drop box");
         Assert.Contains(Object.FindObjectsOfType<Rigidbody>(), body => body.name == "box drop" && body.velocity.y > 0);
         Assert.False(player.powerUpSlotManager.powerUpSlot[1].activeSelf);
+        Assert.Empty(Object.FindObjectsOfType<powerupButtons>());
     }
 
     [Fact]

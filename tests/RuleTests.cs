@@ -20,9 +20,10 @@ public class RuleTests
         Play.Game("click play", "wait 0.5");
         PowerUpSlotManager slots = Player.player.powerUpSlotManager;
         slots.addPowerUp(0);
-        Assert.Null(slots.currentPowerUp);
+        GameObject first = slots.currentPowerUp;
+        Assert.Equal("drop box", first.name);
         slots.addPowerUp(0);
-        Assert.Equal("drop box", slots.currentPowerUp.name);
-        Assert.Equal(2, Object.FindObjectsOfType<powerupButtons>().Length);
+        Assert.True(first == null);
+        Assert.Same(slots.currentPowerUp, Play.One<powerupButtons>().gameObject);
     }
 }

@@ -61,8 +61,10 @@ public class ShopTests
         Play.Do("click wheels", "click select wheel");
         Assert.Equal("chorkor 1", PlayerPrefs.GetString("wheel"));
         Assert.True(menu.selectedWheelButton.gameObject.activeSelf);
-        Play.Do("click next wheel", "click next wheel", "click next wheel");
-        Assert.True(menu.selectedWheelButton.gameObject.activeSelf);
+        Play.Do("click next wheel");
+        Assert.False(menu.selectedWheelButton.gameObject.activeInHierarchy);
+        Play.Do("click next wheel", "click next wheel");
+        Assert.True(menu.selectedWheelButton.gameObject.activeInHierarchy);
     }
 
     [Fact]
