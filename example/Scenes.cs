@@ -275,6 +275,7 @@ public static class Scenes
 
         // The cameras.
         GameObject mainCamera = Make("main camera");
+        mainCamera.tag = "MainCamera";
         mainCamera.transform.position = new Vector3(0, 2, -4);
         player.mainCamera = mainCamera.AddComponent<Camera>();
         CameraFollowPlayer follow = mainCamera.AddComponent<CameraFollowPlayer>();

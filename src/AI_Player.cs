@@ -80,6 +80,7 @@ public class AI_Player : MonoBehaviour {
 				if(!isBoosting){
 					maximumForwardSpeed = initialMaximumForwardSpeed;
 				}
+				isBoosting = false;
 			}
 		}
 	}

@@ -125,6 +125,7 @@ public class Character_select_menu : MonoBehaviour {
 
         selectedCharacter = PlayerPrefs.GetString("character");
         selectedWheel = PlayerPrefs.GetString("wheel");
+        LoadChanges();
         startUpMenu();
 
         // A missing "coins" key reads as 0.
@@ -145,7 +146,6 @@ public class Character_select_menu : MonoBehaviour {
         characterCamera.gameObject.SetActive(true);
         characterCanvas.gameObject.SetActive(true);
 
-        LoadChanges();
         
     }
 
@@ -248,7 +248,7 @@ public class Character_select_menu : MonoBehaviour {
                         }
                     }
                 }
-                else if ((Mathf.Abs(fpm.y - lpm.y) > Mathf.Abs(fpm.x - lpm.x)) && (Mathf.Abs(fpm.x - lpm.x) > swipeThreshold))
+                else if ((Mathf.Abs(fpm.y - lpm.y) > Mathf.Abs(fpm.x - lpm.x)) && (Mathf.Abs(fpm.y - lpm.y) > swipeThreshold))
                 {
                     // Screen touch y grows upward, so end above start gives a negative difference
                     // and is logged as an up swipe.

@@ -50,6 +50,7 @@ public class GameControls : MonoBehaviour {
 		// A multi-touch on a mobile device resumes play.
 		if(Input.touchCount > 1 && gamePaused){
 			unPauseGame();
+			quitDialog.SetActive(false);
 		}
 
 	}

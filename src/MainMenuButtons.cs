@@ -77,7 +77,7 @@ public class MainMenuButtons : MonoBehaviour {
 	}
 
 	public void openStartMenuScreen(){
-		startMenuAnimator.Play("slide_out_left");
+		startMenuAnimator.Play("slide_in_left");
 		currentScreen = screens.startScreen;
 	}
 

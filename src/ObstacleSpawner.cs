@@ -33,6 +33,9 @@ public class ObstacleSpawner : MonoBehaviour {
 					break;
 				case EndlessRoadSpawner.EnvironmentSelection.urban:
 					GameObject boxObstacle = urbanPools.obstaclePool.GetBoxObstacleObject();
+					if(boxObstacle == null){
+						break;
+					}
 					boxObstacle.transform.position = spawnObstacleLocation.position;
 					// Children of the obstacle set are enabled again because earlier use may have
 					// left them disabled.

@@ -46,7 +46,7 @@ public class Player : MonoBehaviour {
     public Transform playerCameraEndPosition;
 
 
-    Transform initialPlayerState;
+    Vector3 initialPlayerState;
     PlayerMovement playerMovement;
     Rigidbody rigidbody;
 
@@ -97,7 +97,7 @@ public class Player : MonoBehaviour {
 	void Start()
 	{
         //defaults
-        initialPlayerState = transform;
+        initialPlayerState = transform.position;
 		uiManager.powerUpSlider.value = currentBoostAmount;
         
 		// About one run in five (ran above 8 of 0..10) hides the start camera and reports the draw
@@ -117,8 +117,8 @@ public class Player : MonoBehaviour {
 
 
 	/// <summary>
-	/// Game-over fires every frame while y stays at or below -1, so its side effects can repeat
-	/// until the game stops running.
+	/// Game-over fires once y drops to -1 or below, and the game stops running so it does not
+	/// repeat.
 	/// </summary>
 	void Update()
 	{
@@ -140,6 +140,7 @@ public class Player : MonoBehaviour {
 				if (transform.position.y <= -1f)
 				{
 					event_gameOver();
+					GameControls.gameControls.gameRunning = false;
 				}
 			
 			}
@@ -402,8 +403,8 @@ public class Player : MonoBehaviour {
 
         transform.SetParent(null);
 
-		// initialPlayerState holds the transform itself, not a copy, so its y is the current y.
-		transform.position = new Vector3(0.2f,initialPlayerState.position.y,transform.position.z);
+		// initialPlayerState holds the starting position, so the starting height comes back.
+		transform.position = new Vector3(0.2f,initialPlayerState.y,transform.position.z);
 		
     }
 
@@ -451,10 +452,11 @@ public class Player : MonoBehaviour {
         if (!player.DontWantToSlowDown)
         {
             // Pushes the player by the offset times relative velocity per axis, and the other body
-            // away along the offset; the other object must have a Rigidbody.
+            // away along the offset when it has a Rigidbody.
             rigidbody.AddForce(100 * new Vector3((other.transform.position.x - transform.position.x) * other.relativeVelocity.x, 0, (other.transform.position.z - transform.position.z) * other.relativeVelocity.z));
             Rigidbody otherRigidBody = other.gameObject.GetComponent<Rigidbody>();
-            otherRigidBody.AddForce(100 * new Vector3(transform.position.x - other.transform.position.x, 0, transform.position.z - other.transform.position.z));
+            if (otherRigidBody != null)
+                otherRigidBody.AddForce(100 * new Vector3(transform.position.x - other.transform.position.x, 0, transform.position.z - other.transform.position.z));
         }
     }
 

@@ -112,6 +112,7 @@ public class PlayerMovement : MonoBehaviour {
             if (!player.isBoosting && !Player.player.inVehicle)
             {
                 maximumForwardSpeed = initialMaximumForwardSpeed;
+                maximumForwardBoostSpeed = initialMaximumForwardSpeed + player.playerData.boostAmount;
 				maxX = initialMaxX;
                 rigidbody.isKinematic = false;
             }
@@ -362,7 +363,7 @@ public class PlayerMovement : MonoBehaviour {
             // Every two seconds the cap rises by 0.5 until the cap or the speed reaches 9.
             if (maximumForwardSpeed < 9 && playerForwardSpeed < 9)
             {
-                maximumForwardSpeed += 0.5f;
+                initialMaximumForwardSpeed += 0.5f;
             }
 
             yield return new WaitForSeconds(2f);

@@ -95,7 +95,6 @@ public class PowerUpSlotManager{
 			powerUpButton.transform.position = powerSlot.transform.position;
 			
 			
-			currentPowerUpSlotNumber++;
 			
 			
 			powerUpButton.SetActive(true);

@@ -14,7 +14,7 @@ public class endlessAssetRemover : MonoBehaviour {
 	void OnTriggerExit (Collider other)
 	{
 		if (other.tag == "roadside") {
-			other.gameObject.transform.rotation = Quaternion.EulerAngles(0f, 100f, 0f);
+			other.gameObject.transform.rotation = Quaternion.Euler(0f, 100f, 0f);
 			roadSideStallObjectPool.DestroyObjectPool(other.gameObject);
 		}
 		if (other.tag == "coins") {

@@ -226,6 +226,7 @@ public class roadObjectPool : MonoBehaviour {
 				return getRandomIndex(inmin, inmax);
 			}else {
 				Debug.Log("SO Counter " + SOLimitCounter);
+				SOLimitCounter = 0;
 				return Random.Range(inmin, inmax);
 			}
 	}

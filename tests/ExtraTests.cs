@@ -96,7 +96,7 @@ public class ExtraTests
         Vector3 facing = billboard.rotation * new Vector3(0, 0, 1);
         Assert.Equal(0, Vector3.Cross(facing, towards).magnitude, 3);
         Transform sign = Play.One<LookAtCameraBehaviour>().transform;
-        Vector3 toCamera = Camera.current.transform.position - sign.position;
+        Vector3 toCamera = Camera.main.transform.position - sign.position;
         Vector3 signFacing = sign.rotation * new Vector3(0, 0, 1);
         Assert.Equal(0, signFacing.y, 3);
         Assert.Equal(0, Vector3.Cross(signFacing, new Vector3(toCamera.x, 0, toCamera.z)).magnitude, 3);

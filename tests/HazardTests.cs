@@ -59,6 +59,19 @@ public class HazardTests
     }
 
     [Fact]
+    public void DroppingBelowTheRoadEndsTheRaceOnceAndSavesTheCoinsOnce()
+    {
+        Play.Game("click play", "wait 1.6");
+        Play.One<fallBehindWall>().gameObject.SetActive(false);
+        Transform kart = Player.player.transform;
+        kart.position = new Vector3(kart.position.x, -1.5f, kart.position.z);
+        Play.Do("wait 2");
+        Assert.True(Over);
+        Assert.Equal(Player.player.playerData.coinsAmount, PlayerPrefs.GetInt("coins"));
+        Assert.True(Player.player.playerData.coinsAmount > 0);
+    }
+
+    [Fact]
     public void WallRemovesARivalThatFallsBehindAndPaysTenCoins()
     {
         Play.Game("click play", "wait 11");

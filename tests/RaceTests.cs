@@ -91,6 +91,11 @@ public class RaceTests
         Assert.True(Player.currentVehicle == null);
         Assert.InRange(Kart.position.z, 62, 66);
         Assert.Equal(0, Engine.exceptions);
+
+        // After the ride a boost climbs only to the kart's own boost cap, not the train's speed.
+        Play.Do("wait 1.5", "touch Began 540 960 2", "wait 3");
+        Assert.True(player.isBoosting);
+        Assert.InRange(PlayerMovement.playerMovement.playerForwardSpeed, 5.5f, 6.1f);
     }
 
     /// <summary>The tags of the active tiles laid past the scene's first ones.</summary>
@@ -113,6 +118,11 @@ public class RaceTests
         Vector3[] urban = Object.FindObjectsOfType<BoxCollider>().Where(b => b.tag == "urban").Select(b => b.transform.position).ToArray();
         Vector3[] sets = Object.FindObjectsOfType<BoxCollider>().Where(b => b.tag == "box_obstacle_set").Select(b => b.transform.position).ToArray();
         Assert.All(urban, p => Assert.Contains(p, sets));
+        Assert.Equal(0, Engine.exceptions);
+
+        // With every obstacle set in use, urban tiles are still laid, without sets.
+        while (Player.player.obstaclePool.GetBoxObstacleObject() != null) { }
+        Play.Do("wait 20");
         Assert.Equal(0, Engine.exceptions);
     }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,11 +15,15 @@ public class RuleTests
         Assert.Equal(boosts, Player.player.isBoosting);
     }
 
-    [Fact]
-    public void ABoxAttackIntoTheLastFreeSlotBecomesTheCurrentPowerUp()
+    [Theory]
+    [InlineData(2)]
+    [InlineData(1)]
+    public void ABoxAttackIntoTheLastFreeSlotBecomesTheCurrentPowerUp(int available)
     {
         Play.Game("click play", "wait 0.5");
         PowerUpSlotManager slots = Player.player.powerUpSlotManager;
+        slots.availableSlots = available;
+        slots.powerUpSlot = slots.powerUpSlot.Take(available).ToArray();
         slots.addPowerUp(0);
         GameObject first = slots.currentPowerUp;
         Assert.Equal("drop box", first.name);

@@ -83,6 +83,7 @@ public class ShopTests
         Assert.Equal("90", menu.currentCashText.text);
         Play.Do("click next character");
         Assert.True(menu.selectedCharacterButton.gameObject.activeSelf);
+        Assert.DoesNotContain(Object.FindObjectsOfType<Animator>(), a => a.name == "Nadia (locked)");
     }
 
     [Theory]

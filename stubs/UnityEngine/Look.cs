@@ -6,12 +6,12 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        /// <summary>The first enabled camera on an active scene object, else null.</summary>
-        public static Camera current
+        /// <summary>The first enabled camera tagged MainCamera on an active scene object, else null.</summary>
+        public static Camera main
         {
             get
             {
-                foreach (Camera c in Engine.Find<Camera>()) if (c.enabled) return c;
+                foreach (Camera c in Engine.Find<Camera>()) if (c.enabled && c.tag == "MainCamera") return c;
                 return null;
             }
         }

@@ -51,6 +51,8 @@ namespace UnityEngine
             return Axis(Vector3.up, e.y) * Axis(Vector3.right, e.x) * Axis(new Vector3(0, 0, 1), e.z);
         }
 
+        public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
+
         /// <summary>As Euler, in radians.</summary>
         public static Quaternion EulerAngles(float x, float y, float z)
         {
