@@ -129,8 +129,8 @@ public static class Scenes
     static GameObject BoxObstacle(GameObject parent, float x, float z)
     {
         GameObject box = Thing("box", parent, x, z);
-        obstaclesLogic logic = box.AddComponent<obstaclesLogic>();
-        logic.currentObstacle = obstaclesLogic.obstacleCases.obstacleBox;
+        obstacleLogic logic = box.AddComponent<obstacleLogic>();
+        logic.currentObstacle = obstacleLogic.obstacleCases.obstacleBox;
         logic.obstacleBox = new ObstacleBox { explodeEffect = box.AddComponent<ParticleSystem>(), BoxEffect = Make("box effect", box, false) };
         logic.barrierObstacle = new BarrierObstacle();
         return box;
@@ -376,8 +376,8 @@ public static class Scenes
         models.currentPowerUp = models.powerUpObjects[0];
         Thing("box attack", b, 0, 7, "powerup_box_attack");
         BoxObstacle(b, -0.35f, -4);
-        obstaclesLogic barrier = Thing("barrier", b, 0.35f, -1).AddComponent<obstaclesLogic>();
-        barrier.currentObstacle = obstaclesLogic.obstacleCases.obstacleBarrier;
+        obstacleLogic barrier = Thing("barrier", b, 0.35f, -1).AddComponent<obstacleLogic>();
+        barrier.currentObstacle = obstacleLogic.obstacleCases.obstacleBarrier;
         barrier.obstacleBox = new ObstacleBox();
         barrier.barrierObstacle = new BarrierObstacle();
         Thing("slowdown", b, -0.35f, 3).AddComponent<Powerdown>();

@@ -20,7 +20,7 @@ public class BarrierObstacle
 /// Handles the player hitting an obstacle, acting according to the obstacle kind set in the
 /// Inspector.
 /// </summary>
-public class obstaclesLogic : MonoBehaviour {
+public class obstacleLogic : MonoBehaviour {
 
     public enum obstacleCases
     {

@@ -10,7 +10,7 @@ public class HazardTests
     {
         Play.Game("click play", "hold 0", "wait 0.1", "release", "wait 2");
         Assert.True(PlayerMovement.playerMovement.playerForwardSpeed < 3);
-        Assert.DoesNotContain(Object.FindObjectsOfType<obstaclesLogic>(), o => o.transform.position.z == 6);
+        Assert.DoesNotContain(Object.FindObjectsOfType<obstacleLogic>(), o => o.transform.position.z == 6);
         Assert.False(Over);
     }
 
