@@ -83,10 +83,8 @@ public class Character_select_menu : MonoBehaviour {
     private Wheel nextWheel;
 
     private float swipeThreshold = 0.1f;
-    protected Vector2 fpm = Vector2.zero;
-    protected Vector2 lpm = Vector2.zero;
-    protected Vector2 fp = Vector2.zero;
-    protected Vector2 lp = Vector2.zero;
+    protected Vector2 firstTouchPosition = Vector2.zero;
+    protected Vector2 lastTouchPosition = Vector2.zero;
 
     void Awake()
     {
@@ -215,26 +213,25 @@ public class Character_select_menu : MonoBehaviour {
     {
         foreach (Touch touch in Input.touches)
         {
-            fp = touch.position;
-            lp = touch.position;
             if (touch.phase == TouchPhase.Began)
             {
-                fpm = touch.position;
-                lpm = touch.position;
+                firstTouchPosition = touch.position;
+                lastTouchPosition = touch.position;
             }
             if (touch.phase == TouchPhase.Moved)
             {
-                lpm = touch.position;
+                lastTouchPosition = touch.position;
             }
             if (touch.phase == TouchPhase.Ended)
             {
-                // fpm holds where the touch began and lpm its latest position. A gesture counts as
-                // horizontal only when its x travel exceeds its y travel.
-                if ((Mathf.Abs(fpm.x - lpm.x) > Mathf.Abs(fpm.y - lpm.y)) && (Mathf.Abs(fpm.x - lpm.x) > swipeThreshold))
+                // firstTouchPosition holds where the touch began and lastTouchPosition its latest
+                // position. A gesture counts as horizontal only when its x travel exceeds its y
+                // travel.
+                if ((Mathf.Abs(firstTouchPosition.x - lastTouchPosition.x) > Mathf.Abs(firstTouchPosition.y - lastTouchPosition.y)) && (Mathf.Abs(firstTouchPosition.x - lastTouchPosition.x) > swipeThreshold))
                 {
                     // A positive start-minus-end x means the finger moved left, e.g. start 400,
                     // end 150 gives 250; only this direction advances the carousel.
-                    if ((fpm.x - lpm.x) > 0)
+                    if ((firstTouchPosition.x - lastTouchPosition.x) > 0)
                     {
                         // currentCustomScreen decides which carousel the swipe drives; the
                         // show*SelectMenu methods set it.
@@ -248,15 +245,15 @@ public class Character_select_menu : MonoBehaviour {
                         }
                     }
                 }
-                else if ((Mathf.Abs(fpm.y - lpm.y) > Mathf.Abs(fpm.x - lpm.x)) && (Mathf.Abs(fpm.y - lpm.y) > swipeThreshold))
+                else if ((Mathf.Abs(firstTouchPosition.y - lastTouchPosition.y) > Mathf.Abs(firstTouchPosition.x - lastTouchPosition.x)) && (Mathf.Abs(firstTouchPosition.y - lastTouchPosition.y) > swipeThreshold))
                 {
                     // Screen touch y grows upward, so end above start gives a negative difference
                     // and is logged as an up swipe.
-                    if ((fpm.y - lpm.y) < 0) 
+                    if ((firstTouchPosition.y - lastTouchPosition.y) < 0) 
                     {
                         Debug.Log("up swipe");
                     }
-                    else if ((fpm.y - lpm.y) > 0)
+                    else if ((firstTouchPosition.y - lastTouchPosition.y) > 0)
                     {
                         Debug.Log("down swipe");
                     }

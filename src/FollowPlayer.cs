@@ -5,7 +5,7 @@ public class FollowPlayer : MonoBehaviour {
 
 	private Vector3 startPosition;
 	private Vector3 playerStartPosition;
-	private float zPsitionDifference;
+	private float zPositionDifference;
 	public float followFraction = .7f;
 
 
@@ -18,7 +18,7 @@ public class FollowPlayer : MonoBehaviour {
 		startPosition = transform.position;
 		playerStartPosition = playerPosition.position;
 		// Only the z gap is kept. x and y stay where they were placed.
-		zPsitionDifference = playerStartPosition.z - startPosition.z;
+		zPositionDifference = playerStartPosition.z - startPosition.z;
 
 	}
 	
@@ -31,7 +31,7 @@ public class FollowPlayer : MonoBehaviour {
 					transform.position = new Vector3(
 					transform.position.x,
 					transform.position.y,
-					playerPosition.position.z - zPsitionDifference);
+					playerPosition.position.z - zPositionDifference);
 		}
 
 	}

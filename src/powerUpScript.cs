@@ -9,7 +9,7 @@ public class powerUpScript : MonoBehaviour {
     Vector3 rotatePowerUpSpeed = new Vector3(0,100f,0);
     public GameObject currentPowerUp;
     public GameObject[] powerUpObjects;
-    int iterater;
+    int iterator;
     void Awake()
     {
         StartCoroutine("changePowerUp");
@@ -41,14 +41,14 @@ public class powerUpScript : MonoBehaviour {
             currentPowerUp.SetActive(false);
 
             // Wraps round, showing 0, 1, …, n-1, then 0 again; an empty array throws here.
-            if (iterater >= powerUpObjects.Length)
+            if (iterator >= powerUpObjects.Length)
             {
-                iterater = 0;
+                iterator = 0;
             }
 
-            currentPowerUp = powerUpObjects[iterater];
+            currentPowerUp = powerUpObjects[iterator];
             currentPowerUp.SetActive(true);
-            iterater++;
+            iterator++;
 
             yield return new WaitForSeconds(1);
         }

@@ -152,11 +152,11 @@ public class roadObjectPool : MonoBehaviour {
 			numberOfRoadCalls ++;
 			// Within the limit, indexes run from m_min up to m_max minus eachPoolSize. With m_min
 			// 0, m_max 8 and size 4, that gives indexes 0 to 3.
-			int randomMax = EndlessRoadSpawner.endlessSpawner.currentIntRandom.m_min;
-			int randomMin = EndlessRoadSpawner.endlessSpawner.currentIntRandom.m_max - EndlessRoadSpawner.endlessSpawner.eachPoolSize;
+			int randomMin = EndlessRoadSpawner.endlessSpawner.currentIntRandom.m_min;
+			int randomMax = EndlessRoadSpawner.endlessSpawner.currentIntRandom.m_max - EndlessRoadSpawner.endlessSpawner.eachPoolSize;
 
 
-			obj = randomRoadVariableFromLimit(randomMax, randomMin);
+			obj = randomRoadVariableFromLimit(randomMin, randomMax);
 			return obj;
 		}else if (numberOfRoadCalls >= numberOfRoadCallsLimit){
 			Debug.Log("RESET");
