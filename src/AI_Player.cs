@@ -110,9 +110,6 @@ public class AI_Player : MonoBehaviour {
 	void correctiveHorizontal(){
 
 		Collider[] cols = Physics.OverlapSphere(transform.position, range);
-		float distance = 0f;
-		float finalDistance = 0f;
-		float horizontalCorrection = 0f;
 
 		if(cols.Length > 0){
 			foreach(Collider col in cols){
@@ -128,7 +125,6 @@ public class AI_Player : MonoBehaviour {
 							isThereAnyThing = true;
 						}
 				}else{
-					distance = 0f;
 					isThereAnyThing = false;
 				}
 			}	

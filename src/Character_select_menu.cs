@@ -158,13 +158,13 @@ public class Character_select_menu : MonoBehaviour {
         if(nextCharacter.unlocked == true)
         {
             
-            nextMenuCharacter = (GameObject)Instantiate(nextCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
+            nextMenuCharacter = Instantiate(nextCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
 
 
         }
         else
         {
-            nextMenuCharacter = (GameObject)Instantiate(nextCharacter.characterLockedMenuPrefab, backCharacterPosition, Quaternion.identity);
+            nextMenuCharacter = Instantiate(nextCharacter.characterLockedMenuPrefab, backCharacterPosition, Quaternion.identity);
 
         }
 
@@ -176,13 +176,13 @@ public class Character_select_menu : MonoBehaviour {
         nextWheel = wheelStore[wheel_iterant];
         if (nextWheel.unlocked == true)
         {
-            nextMenuWheel = (GameObject)Instantiate(nextWheel.wheelMenuPrefab, backWheelPosition, Quaternion.identity);
+            nextMenuWheel = Instantiate(nextWheel.wheelMenuPrefab, backWheelPosition, Quaternion.identity);
 
             
         }
         else
         {
-            nextMenuWheel = (GameObject)Instantiate(nextWheel.wheelLockedMenuPrefab, backWheelPosition, Quaternion.identity);
+            nextMenuWheel = Instantiate(nextWheel.wheelLockedMenuPrefab, backWheelPosition, Quaternion.identity);
 
         }
 
@@ -340,11 +340,11 @@ public class Character_select_menu : MonoBehaviour {
             nextCharacter = characterStore[iterant];
             if (nextCharacter.unlocked == true)
             {
-                nextMenuCharacter = (GameObject)Instantiate(nextCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
+                nextMenuCharacter = Instantiate(nextCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
             }
             else if (nextCharacter.unlocked == false)
             {
-                nextMenuCharacter = (GameObject)Instantiate(nextCharacter.characterLockedMenuPrefab, backCharacterPosition, Quaternion.identity);
+                nextMenuCharacter = Instantiate(nextCharacter.characterLockedMenuPrefab, backCharacterPosition, Quaternion.identity);
             }
             nextMenuCharacter.transform.SetParent(transform);
 
@@ -419,11 +419,11 @@ public class Character_select_menu : MonoBehaviour {
             previousCharacter = characterStore[(iterant + characterStore.Count - 2) % characterStore.Count];
             if (previousCharacter.unlocked == true)
             {
-                lastMenuCharacter = (GameObject)Instantiate(previousCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
+                lastMenuCharacter = Instantiate(previousCharacter.characterMenuPrefab, backCharacterPosition, Quaternion.identity);
             }
             else if (previousCharacter.unlocked == false)
             {
-                lastMenuCharacter = (GameObject)Instantiate(previousCharacter.characterLockedMenuPrefab, backCharacterPosition, Quaternion.identity);
+                lastMenuCharacter = Instantiate(previousCharacter.characterLockedMenuPrefab, backCharacterPosition, Quaternion.identity);
             }
             lastMenuCharacter.transform.parent = transform;
         }
@@ -499,11 +499,11 @@ public class Character_select_menu : MonoBehaviour {
             nextWheel = wheelStore[wheel_iterant];
             if (nextWheel.unlocked == true)
             {
-                nextMenuWheel = (GameObject)Instantiate(nextWheel.wheelMenuPrefab, backWheelPosition, Quaternion.identity);
+                nextMenuWheel = Instantiate(nextWheel.wheelMenuPrefab, backWheelPosition, Quaternion.identity);
             }
             else if (nextWheel.unlocked == false)
             {
-                nextMenuWheel = (GameObject)Instantiate(nextWheel.wheelLockedMenuPrefab, backWheelPosition, Quaternion.identity);
+                nextMenuWheel = Instantiate(nextWheel.wheelLockedMenuPrefab, backWheelPosition, Quaternion.identity);
             }
             nextMenuWheel.transform.SetParent(transform);
 
@@ -578,11 +578,11 @@ public class Character_select_menu : MonoBehaviour {
 
             if (previousWheel.unlocked == true)
             {
-                lastMenuWheel = (GameObject)Instantiate(previousWheel.wheelMenuPrefab, backWheelPosition, Quaternion.identity);
+                lastMenuWheel = Instantiate(previousWheel.wheelMenuPrefab, backWheelPosition, Quaternion.identity);
             }
             else if (previousWheel.unlocked == false)
             {
-                lastMenuWheel = (GameObject)Instantiate(previousWheel.wheelLockedMenuPrefab, backWheelPosition, Quaternion.identity);
+                lastMenuWheel = Instantiate(previousWheel.wheelLockedMenuPrefab, backWheelPosition, Quaternion.identity);
             }
             lastMenuWheel.transform.parent = transform;
         }
@@ -622,7 +622,7 @@ public class Character_select_menu : MonoBehaviour {
             unlockWheelEffect.Play();
             unlockWheelSounds.Play();
             Destroy(currentMenuWheel);
-            currentMenuWheel = (GameObject)Instantiate((GameObject)currentWheel.wheelMenuPrefab, transform.position, Quaternion.identity);
+            currentMenuWheel = Instantiate(currentWheel.wheelMenuPrefab, transform.position, Quaternion.identity);
 
             // The deduction happens after the unlock, so the label shows the new balance.
             currentCash -= currentWheel.cost;
@@ -656,7 +656,7 @@ public class Character_select_menu : MonoBehaviour {
             purchaseCharacterButton.gameObject.SetActive(false);
             selectCharacterButton.gameObject.SetActive(true);
             Destroy(currentMenuCharacter);
-            currentMenuCharacter = (GameObject)Instantiate((GameObject)currentCharacter.characterMenuPrefab, transform.position, Quaternion.identity);
+            currentMenuCharacter = Instantiate(currentCharacter.characterMenuPrefab, transform.position, Quaternion.identity);
             unlockPLayerEffect.Play();
             unlockPlayerSounds.Play();
             currentCash -= currentCharacter.cost;

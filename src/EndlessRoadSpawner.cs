@@ -101,27 +101,25 @@ public class EndlessRoadSpawner : MonoBehaviour {
 	void OnTriggerExit(Collider other)
 	{
 		// spawn the next terrain tile after 
-		GameObject newGround = other.gameObject;
-
 
 	if (other.tag == "road"){
-			newGround = spawnNewroad(other.gameObject);
+			spawnNewroad(other.gameObject);
 	}else if(other.tag =="industrial"){
-			newGround = spawnNewroad(other.gameObject);
+			spawnNewroad(other.gameObject);
 	}else if(other.tag =="urban"){
-			newGround = spawnNewroad(other.gameObject);
+			spawnNewroad(other.gameObject);
 	}else if(other.tag =="community"){
-			newGround = spawnNewroad(other.gameObject);
+			spawnNewroad(other.gameObject);
 	}else if(other.tag =="obstacle_bridge"){
-			newGround = spawnNewroad(other.gameObject);
+			spawnNewroad(other.gameObject);
 	}else if(other.tag =="rail"){
-		newGround = spawnNewroad(other.gameObject);
+		spawnNewroad(other.gameObject);
 	}else if(other.tag == "railwithcar"){
-		newGround = spawnNewroad(other.gameObject);
+		spawnNewroad(other.gameObject);
 	}else if(other.tag == "start_road"){
-		newGround = spawnNewroad(other.gameObject);
+		spawnNewroad(other.gameObject);
 	}else if(other.tag == "interim"){
-		newGround = spawnNewroad(other.gameObject);
+		spawnNewroad(other.gameObject);
 		}
 	}
 

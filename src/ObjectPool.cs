@@ -12,7 +12,7 @@ public class ObjectPool : MonoBehaviour {
 		list = new List<GameObject>();
 		}
 		for(int i = 0; i < size; i ++){
-			GameObject obj = GameObject.Instantiate(prefab) as GameObject;
+			GameObject obj = GameObject.Instantiate(prefab);
 			obj.SetActive(false);
 			obj.transform.parent = this.gameObject.transform;
 			list.Add(obj);

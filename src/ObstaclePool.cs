@@ -16,7 +16,7 @@ public class ObstaclePool : MonoBehaviour {
 
 		for(int k = 0; k< obstacleSetMultiples; k++){
 			for(int i = 0; i < boxObstaclePreset.Length; i ++){
-					 GameObject obj = GameObject.Instantiate(boxObstaclePreset[i]) as GameObject;
+					 GameObject obj = GameObject.Instantiate(boxObstaclePreset[i]);
 
 				obj.SetActive(false);
 				obj.transform.parent = this.gameObject.transform;

@@ -156,8 +156,8 @@ public class PlayerMovement : MonoBehaviour {
         {
             // Score rises by speed times scoreMultiplier times 10 per second; at speed 5 and
             // multiplier 1 that is 50 points a second, rounded for display.
-            pointsScoredValue += playerSpeed * Player.player.playerData.scoreMultiplier * Time.deltaTime * 10f / 1f;
-            pointScored = (float)Math.Round((double)pointsScoredValue, 0);
+            pointsScoredValue += playerSpeed * Player.player.playerData.scoreMultiplier * Time.deltaTime * 10f;
+            pointScored = (float)Math.Round(pointsScoredValue, 0);
 
             scoreBoardUI.text = pointScored + string.Empty ;
             distanceTravelled += playerSpeed * Time.deltaTime;

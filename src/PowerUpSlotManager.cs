@@ -31,7 +31,7 @@ public class PowerUpSlotManager{
 		// powerUpIcons list makes the indexing below throw.
 		int rIndex = Random.Range(0,powerUpIcons.Count);
 			
-		GameObject powerUpButton = (GameObject)Object.Instantiate(powerUpIcons[rIndex]);
+		GameObject powerUpButton = Object.Instantiate(powerUpIcons[rIndex]);
 		
 		powerUpButton.transform.SetParent(inGameUI.transform);
 		
@@ -66,7 +66,7 @@ public class PowerUpSlotManager{
 
 
          		
-         	GameObject powerUpButton = (GameObject)Object.Instantiate(powerUpIcons[powerupIndex]);
+         	GameObject powerUpButton = Object.Instantiate(powerUpIcons[powerupIndex]);
          	powerUpButton.transform.parent = inGameUI.transform;
          	currentPowerUp = powerUpButton;
 
@@ -86,7 +86,7 @@ public class PowerUpSlotManager{
 
 		}else if(currentPowerUpSlotNumber<availableSlots){
 
-			GameObject powerUpButton = (GameObject)Object.Instantiate(powerUpIcons[powerupIndex]);
+			GameObject powerUpButton = Object.Instantiate(powerUpIcons[powerupIndex]);
 			powerUpButton.transform.parent = inGameUI.transform;
 			currentPowerUp = powerUpButton;
 

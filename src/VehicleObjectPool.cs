@@ -18,7 +18,7 @@ public class VehicleObjectPool : MonoBehaviour {
 			list = new List<GameObject>();
 		}
 		for(int i = 0; i < prefabs.Length; i ++){
-			GameObject obj = GameObject.Instantiate(prefabs[i]) as GameObject;
+			GameObject obj = GameObject.Instantiate(prefabs[i]);
 			obj.SetActive(false);
 			list.Add(obj);
 		}

@@ -21,7 +21,7 @@ public class interimScript : MonoBehaviour {
         for(int i = 0; i < originals.Length;i++)
         {
             // Each enable adds a new set of copies; copies made earlier are never removed here.
-            GameObject copy = (GameObject)Instantiate(originals[i], originals[i].transform.position, originals[i].transform.rotation);
+            GameObject copy = Instantiate(originals[i], originals[i].transform.position, originals[i].transform.rotation);
             copy.SetActive(true);
         }
 

@@ -47,7 +47,7 @@ public class roadObjectPool : MonoBehaviour {
 		for (int j = 0; j < normalRoadPrefabs.Length; j++)
 		{
 			for(int i = 0; i < EndlessRoadSpawner.endlessSpawner.eachPoolSize; i ++){
-					GameObject obj = GameObject.Instantiate(normalRoadPrefabs[j]) as GameObject;
+					GameObject obj = GameObject.Instantiate(normalRoadPrefabs[j]);
 					obj.transform.parent = this.gameObject.transform;
 					obj.SetActive(false);
 					roadPoolList.Add(obj);
@@ -59,7 +59,7 @@ public class roadObjectPool : MonoBehaviour {
 				// Each rail copy comes from a randomly chosen prefab, so the mix of rail types
 				// varies from run to run.
 				int iteratorIndex = Random.Range(0, railroadPrefabs.Length);
-				GameObject obj = GameObject.Instantiate(railroadPrefabs[iteratorIndex]) as GameObject;
+				GameObject obj = GameObject.Instantiate(railroadPrefabs[iteratorIndex]);
 				obj.transform.parent = this.gameObject.transform;
 				obj.SetActive(false);
 				railRoadPoolList.Add(obj);
@@ -68,7 +68,7 @@ public class roadObjectPool : MonoBehaviour {
 
 		starterRoadPool = new List<GameObject>();
 		for(int i = 0; i < starterRoadSize; i ++){
-			GameObject obj = GameObject.Instantiate(starterRoadPrefab) as GameObject;
+			GameObject obj = GameObject.Instantiate(starterRoadPrefab);
 			obj.transform.parent = this.gameObject.transform;
 			obj.SetActive(false);
 			starterRoadPool.Add(obj);
@@ -77,7 +77,7 @@ public class roadObjectPool : MonoBehaviour {
 		railRoadWithCarsPoolList = new List<GameObject>();
 
 		for (int i = 0; i < railroadswithcarsPrefabs.Length; i ++){
-			GameObject obj = GameObject.Instantiate(railroadswithcarsPrefabs[i]) as GameObject;
+			GameObject obj = GameObject.Instantiate(railroadswithcarsPrefabs[i]);
 			obj.transform.parent = this.gameObject.transform;
 			obj.SetActive(false);
 			railRoadWithCarsPoolList.Add(obj);
@@ -86,7 +86,7 @@ public class roadObjectPool : MonoBehaviour {
 		interimRoadPoolList = new List<GameObject>();
 
 		for (int i = 0; i < interimRoads.Length; i++){
-			GameObject obj = GameObject.Instantiate(interimRoads[i]) as GameObject;
+			GameObject obj = GameObject.Instantiate(interimRoads[i]);
 			obj.transform.parent = this.gameObject.transform;
 			obj.SetActive(false);
 			interimRoadPoolList.Add(obj);
@@ -163,8 +163,7 @@ public class roadObjectPool : MonoBehaviour {
 			numberOfRoadCalls = 0;
 			numberOfRoadCallsLimit = (int) Random.Range (minNumberOfRoadCalls,maxNumberOfRoadCalls);
 
-			IntRandom resetRandRange = EndlessRoadSpawner.endlessSpawner.currentIntRandom;
-			setRandomIntRange(resetRandRange);
+			setRandomIntRange(EndlessRoadSpawner.endlessSpawner.currentIntRandom);
 			obj = randomRoadVariableFromLimit(EndlessRoadSpawner.endlessSpawner.currentIntRandom.m_min, EndlessRoadSpawner.endlessSpawner.currentIntRandom.m_max);
 			return obj;
 		}else{
@@ -249,9 +248,8 @@ public class roadObjectPool : MonoBehaviour {
 	public GameObject GetRailObjectWithCar (int carnumber){
 		
 		if(railRoadWithCarsPoolList.Count > 0){
-			int random = carnumber;
-			GameObject obj = railRoadWithCarsPoolList[random];
-			railRoadWithCarsPoolList.RemoveAt(random);
+			GameObject obj = railRoadWithCarsPoolList[carnumber];
+			railRoadWithCarsPoolList.RemoveAt(carnumber);
 			return obj;
 		}
 		return null;
