@@ -164,14 +164,14 @@ public class EndlessRoadSpawner : MonoBehaviour {
 
 		BoxCollider groundSize = newGround.GetComponent<BoxCollider>();
 		//move the new terrain to the end of the last terrain along the z axis
-		float distanceToFloor = groundSize.bounds.size.z;
+		float newGroundLength = groundSize.bounds.size.z;
 
 		BoxCollider oldGroundSize = oldGameobject.GetComponent<BoxCollider>();
-		float distanceFromFloor = oldGroundSize.bounds.size.z;
+		float oldGroundLength = oldGroundSize.bounds.size.z;
 
 		// Half of each tile's length is added so the edges meet. Tiles 20 and 30 long give centres
 		// 25 apart.
-		newGround.transform.position = oldGameobject.transform.position + new Vector3(0f, 0f, distanceToFloor/2 + distanceFromFloor/2);
+		newGround.transform.position = oldGameobject.transform.position + new Vector3(0f, 0f, newGroundLength/2 + oldGroundLength/2);
 
 		newGround.transform.SetParent(groundsHolder);
 

@@ -329,10 +329,10 @@ public class Player : MonoBehaviour {
 
     public void dropBox()
     {
-        GameObject pebble = Instantiate(player.playerData.boxDrop, transform.position, Quaternion.identity);
-        Rigidbody pebbleRigidBody = pebble.GetComponent<Rigidbody>();
+        GameObject droppedBox = Instantiate(player.playerData.boxDrop, transform.position, Quaternion.identity);
+        Rigidbody droppedBoxRigidBody = droppedBox.GetComponent<Rigidbody>();
         // Pushes the dropped box up and backward with a random sideways spread of -10 to 10.
-        pebbleRigidBody.AddForce(new Vector3(Random.Range(-10f, 10f), 10f, -10f));
+        droppedBoxRigidBody.AddForce(new Vector3(Random.Range(-10f, 10f), 10f, -10f));
     }
 
 

@@ -101,10 +101,10 @@ public class obstacleLogic : MonoBehaviour {
         obstacleBox.explodeEffect.Play();
 
 
-        AI_Player pMovement = other.gameObject.GetComponent<AI_Player>();
-        if (pMovement.forwardSpeed > 3)
+        AI_Player AIMovement = other.gameObject.GetComponent<AI_Player>();
+        if (AIMovement.forwardSpeed > 3)
         {
-            pMovement.forwardSpeed -= obstacleBox.speedReductionAmount;
+            AIMovement.forwardSpeed -= obstacleBox.speedReductionAmount;
         }
 
         Invoke("removeBox", .1f);
